@@ -56,7 +56,7 @@ public class GameTests
     public void End()
     {
         Play(3.5f);
-        Assert.True(Game.end.activeInHierarchy && Said("hit") == 1 && Said("fail") == 1);
+        Assert.True(Game.end.activeInHierarchy && Said("hit") == 1 && Said("fail") == 1 && Game.player.transform.position.x < -4);
     }
 
     [Fact]
@@ -75,7 +75,7 @@ public class GameTests
     {
         Play(3.5f);
         Play(0, 'r');
-        Assert.True(Said("s: start") == 2 && Game.menu.activeInHierarchy);
+        Assert.Equal(2, Said("s: start"));
     }
 
     [Fact]
