@@ -25,7 +25,7 @@ public class Barrier : MonoBehaviour
                 {
                     isNeedAddScore = false;
                     PlayerController.inst.score++;
-                    GameController.inst.RefteshScore();
+                    GameController.inst.RefreshScore();
                 }
             }
         });

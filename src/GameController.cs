@@ -26,7 +26,7 @@ public class GameController: MonoBehaviour {
         player.enabled = true;
         eg.enabled = true;
     }
-    public void RefteshScore() {
+    public void RefreshScore() {
         //4-digit display
         score.text = player.score.ToString("0000");
         // finalScore is filled with every refresh, so at game end it already holds the last score
